@@ -1,0 +1,10 @@
+namespace galtaVia.Repsoitories
+{
+    /// <summary>
+    /// Looks up a display name by code.
+    /// </summary>
+    public interface ISkNamesRepository
+    {
+        string GetSkMyung(string code);
+    }
+}

@@ -1,0 +1,13 @@
+namespace galtaVia.Repsoitories
+{
+    /// <summary>
+    /// Looks up a display name by code.
+    /// </summary>
+    public interface IYakgaRepository
+    {
+        /// <summary>
+        /// 약가코드로 약가 명칭을 가져옴
+        /// </summary>
+        string GetYakgaMyung(string code);
+    }
+}

@@ -1,0 +1,27 @@
+using pelnodexModCommon;
+
+namespace galtaVia.Repsoitories
+{
+    public class SugaRepository : ISugaRepository
+    {
+        /// <summary>
+        /// Returns the fee item name in effect today, taking the newest row not dated in the
+        /// future.
+        /// </summary>
+        public string GetSugaMyung(string code)
+        {
+            // su_ymd must be stored as yyyymmdd text for this comparison to order dates right.
+            var sql = @"
+SELECT su_kormyung FROM
+suga
+WHERE su_code = @code
+AND su_ymd <= DATE_FORMAT(NOW(), '%Y%m%d')
+ORDER BY su_ymd DESC
+LIMIT 1";
+
+            var res = modCommon.DpQueryFirst<string>(modCommon.myCon, sql, new { code = code },"cs2002");
+
+            return res;
+        }
+    }
+}
