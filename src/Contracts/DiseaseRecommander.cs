@@ -170,14 +170,13 @@ namespace galtaVia.Contracts
             {
                 _aiFormHandlerLazy.Value?.Dispose();
             }
-            // After Dispose, calling HideForm throws because the lazy is null.
             _aiFormHandlerLazy = null;
         }
         
         public void HideForm()
         {
             // HideForm never forces the handler into existence just to hide it.
-            if (_aiFormHandlerLazy.IsValueCreated)
+            if (_aiFormHandlerLazy?.IsValueCreated == true)
             {
                 _aiFormHandlerLazy.Value.HideForm();
             }

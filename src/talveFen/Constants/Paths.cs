@@ -1,5 +1,3 @@
-using pelnodexModCommon.ExtsOrEnums;
-
 namespace talveFen.Constants
 {
     /// <summary>
