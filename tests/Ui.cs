@@ -32,7 +32,7 @@ namespace galtaVia.Tests
             return context;
         }
 
-        public static Task Run(Func<Task> body)
+        public static async Task Run(Func<Task> body)
         {
             var done = new TaskCompletionSource<bool>();
             Context.Post(async _ =>
@@ -47,7 +47,11 @@ namespace galtaVia.Tests
                     done.SetException(ex);
                 }
             }, null);
-            return done.Task;
+            if (await Task.WhenAny(done.Task, Task.Delay(60000)) != done.Task)
+            {
+                throw new TimeoutException();
+            }
+            await done.Task;
         }
     }
 }
