@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress editors that SettingControl uses: thin Windows Forms subclasses
 // with only the members its designer file sets.
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
