@@ -225,6 +225,13 @@ namespace galtaVia.Tests
                 Assert.Equal(RecommandResult.Cancel, await first);
                 Assert.Equal(RecommandResult.Success, await second);
                 Assert.Equal("무코스타정100밀리그램", Lines(Popup())[0]);
+
+                // Hiding runs an earlier call's close callback, which leaves the pending call cancellable.
+                var third = recommander.Recommand(["641900140"], null);
+                recommander.HideForm();
+                var fourth = recommander.Recommand(["670400030"], null);
+                Assert.Equal(RecommandResult.Cancel, await third);
+                Assert.Equal(RecommandResult.Success, await fourth);
             }
         });
 

@@ -100,17 +100,21 @@ namespace galtaVia.Contracts
 
             // Cancelling the old source makes an earlier await end with Cancel, not Success.
             _cts?.Cancel();
-            _cts = new CancellationTokenSource();
+            var cts = _cts = new CancellationTokenSource();
 
             var pdArgs = new PredictDiseaseArgs
             {
                 YCodes = yCodes,
                 OnClose = () =>
                 {
-                    // OnClose may fire before the finally block runs. Both clear to null, and the
-                    // ?. makes the second pass a no-op.
-                    _cts?.Dispose();
-                    _cts = null;
+                    // OnClose may fire before the finally block runs. Both dispose this call's own
+                    // source, and clear the field only while it still holds that source, so a newer
+                    // call's source stays cancellable.
+                    cts.Dispose();
+                    if (_cts == cts)
+                    {
+                        _cts = null;
+                    }
                 },
                 OnSend = OnSend,
             };
@@ -153,8 +157,11 @@ namespace galtaVia.Contracts
             }
             finally
             {
-                _cts?.Dispose();
-                _cts = null;
+                cts.Dispose();
+                if (_cts == cts)
+                {
+                    _cts = null;
+                }
             }
         }
 

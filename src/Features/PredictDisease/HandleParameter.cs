@@ -65,7 +65,7 @@ namespace galtaVia.Features.PredictDisease
             {
                 YCode = yCode,
                 SkCode=x.Text.ToUpper(),
-                Like = x.Selected || x.UpDownState == Controls.UpDownState.Up,
+                Like = (isSended && x.Selected) || x.UpDownState == Controls.UpDownState.Up,
             }).ToList();
 
             // No request is made when nothing was sent or voted for this drug.
