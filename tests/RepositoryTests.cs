@@ -1,5 +1,5 @@
 using Dapper;
-using galtaVia.Repsoitories;
+using galtaVia.Repositories;
 using MySqlConnector;
 using pelnodexModCommon;
 using System;

@@ -1,6 +1,6 @@
 using galtaVia.API.Services;
 using galtaVia.Features.PredictDisease;
-using galtaVia.Repsoitories;
+using galtaVia.Repositories;
 using galtaVia.Services;
 using galtaVia.UIHandler;
 using Microsoft.Extensions.DependencyInjection;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using galtaVia.API.Dtos;
 using galtaVia.API.Services;
 using galtaVia.Features.PredictDisease;
-using galtaVia.Repsoitories;
+using galtaVia.Repositories;
 
 namespace galtaVia.Services
 {

@@ -1,4 +1,4 @@
-namespace galtaVia.Repsoitories
+namespace galtaVia.Repositories
 {
     /// <summary>
     /// Looks up a display name by code.

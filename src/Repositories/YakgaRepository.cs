@@ -1,6 +1,6 @@
 using pelnodexModCommon;
 
-namespace galtaVia.Repsoitories
+namespace galtaVia.Repositories
 {
     public class YakgaRepository : IYakgaRepository
     {
