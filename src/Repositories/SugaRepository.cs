@@ -19,9 +19,7 @@ AND su_ymd <= DATE_FORMAT(NOW(), '%Y%m%d')
 ORDER BY su_ymd DESC
 LIMIT 1";
 
-            var res = modCommon.DpQueryFirst<string>(modCommon.myCon, sql, new { code = code },"cs2002");
-
-            return res;
+            return modCommon.DpQueryFirst<string>(modCommon.myCon, sql, new { code = code },"cs2002");
         }
     }
 }

@@ -18,9 +18,7 @@ AND ya_ymd <= DATE_FORMAT(NOW(), '%Y%m%d')
 ORDER BY ya_ymd DESC
 LIMIT 1";
 
-            var res = modCommon.DpQueryFirst<string>(modCommon.myCon, sql, new { code = code },"cs2002");
-
-            return res;
+            return modCommon.DpQueryFirst<string>(modCommon.myCon, sql, new { code = code },"cs2002");
         }
     }
 }

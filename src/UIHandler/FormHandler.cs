@@ -3,7 +3,6 @@ using galtaVia.API.Services;
 using galtaVia.Features.PredictDisease;
 using galtaVia.Services;
 using galtaVia.Shared.Utils;
-using galtaVia.UIHandler;
 using pelnodexModCommon;
 using System;
 using System.Collections.Generic;

@@ -35,9 +35,7 @@ namespace galtaVia.API.Services
             try
             {
                 // The header value is the resource string encoded as UTF-8, then Base64.
-                var xClick = Resources.XClickHeader;
-                var xClickUT8 = Encoding.UTF8.GetBytes(xClick);
-                var xClickBase64 = System.Convert.ToBase64String(xClickUT8);
+                var xClickBase64 = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(Resources.XClickHeader));
 
                 var headers = new Dictionary<string, string> { { "X-Click-Header", xClickBase64 } };
 
