@@ -6,6 +6,7 @@ using pelnodexModCommon;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
+using talveFen.Constants;
 
 namespace galtaVia.API.Services
 {
@@ -13,14 +14,12 @@ namespace galtaVia.API.Services
     {
         public async Task<PredictDiseaseResponse> FetchPredictDisease(PredictDiseaseDto dto)
         {
-            // The URL is written out here and does not use Paths.AiBaseUrl, so changing that
-            // constant does not affect this call.
-            return await RestAPI.PostAsync<PredictDiseaseResponse>("https://ai.service.example/api/predict/disease", dto);
+            return await RestAPI.PostAsync<PredictDiseaseResponse>($"{Paths.AiBaseUrl}/predict/disease", dto);
         }
 
         public async Task<PredictDiseaseCountResponse> FetchPredictDiseaseCount(PredictDiseaseCountDto dto)
         {
-            return await RestAPI.PostAsync<PredictDiseaseCountResponse>("https://ai.service.example/api/predict/disease-count", dto);
+            return await RestAPI.PostAsync<PredictDiseaseCountResponse>($"{Paths.AiBaseUrl}/predict/disease-count", dto);
         }
 
         public async Task<SkLikeCountResponse> UpsertSkLikeCount(UpsertSkLikeCountDto dto)
@@ -39,8 +38,8 @@ namespace galtaVia.API.Services
 
                 var headers = new Dictionary<string, string> { { "X-Click-Header", xClickBase64 } };
 
-               return await RestAPI.PostAsync<SkLikeCountResponse>(
-                    $"https://log.service.example/api/collect-db/v1/sk-like-count", dto, headers);
+                return await RestAPI.PostAsync<SkLikeCountResponse>(
+                    $"{Paths.LogBaseUrl}/collect-db/v1/sk-like-count", dto, headers);
             }
             catch (System.Exception ex)
             {

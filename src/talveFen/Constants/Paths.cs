@@ -1,8 +1,7 @@
 namespace talveFen.Constants
 {
     /// <summary>
-    /// The values must stay in step with the URLs written out in PredictDiseaseService, which does
-    /// not read these constants.
+    /// Base URLs of the services that PredictDiseaseService calls.
     /// </summary>
     public static class Paths
     {
