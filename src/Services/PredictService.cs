@@ -53,9 +53,9 @@ namespace galtaVia.Services
 
         public async Task<List<SkDataResult>> GetPredictDiseases(IEnumerable<string> yCodes)
         {
-            // Calls run in parallel, but Task.WhenAll keeps results in input order, so ids[i]
-            // matches the i-th code.
-            var ids = await Task.WhenAll(yCodes.Select(y=>GetPredictDiseases(y)));
+            // Calls run in parallel, but Task.WhenAll keeps results in input order, so
+            // predictions[i] matches the i-th code.
+            var predictions = await Task.WhenAll(yCodes.Select(y=>GetPredictDiseases(y)));
 
             var predicted = new List<SkDataResult>();
 
@@ -69,7 +69,7 @@ namespace galtaVia.Services
                 {
                     YCode = y,
                     YName = _yakgaRepository.GetYakgaMyung(y),
-                    SkDatas = ids[i].Take(yCodes.Count()==1?10:5)
+                    SkDatas = predictions[i].Take(yCodes.Count()==1?10:5)
                 });
             }
 

@@ -80,9 +80,9 @@ public class OpacityAnimation
         _form.Opacity = isSingle == true ? 0.1 : 1; // 초기 투명도 설정
 
         // Single and multi-item views keep separate saved layouts.
-        var getValue = SettingsBase<IEnumerable<string>>.GetValue(PredictViewKey(isSingle));
+        var savedLayout = SettingsBase<IEnumerable<string>>.GetValue(PredictViewKey(isSingle));
 
-        if (getValue is not null && getValue.Any() == true)
+        if (savedLayout is not null && savedLayout.Any() == true)
         {
             modCommon.LoadLayout(_form, PredictViewKey(isSingle));
         }

@@ -34,9 +34,9 @@ namespace galtaVia.Features.PredictDisease
         /// </summary>
         private void View_OnSend(Dictionary<string, List<Controls.UpDownData>> data)
         {
-            var updownDatasDic = data.Values.SelectMany(x => x);
+            var updownDatas = data.Values.SelectMany(x => x);
 
-            _args?.OnSend?.Invoke(updownDatasDic.Where(x => x.Selected)
+            _args?.OnSend?.Invoke(updownDatas.Where(x => x.Selected)
                 .Select(x => new Models.SendItem { Code = x.Text, Name = x.Description })
                 .GroupBy(x => x.Code).Select(x => x.First()).ToList());
         }

@@ -6,5 +6,5 @@ namespace galtaVia.Features.PredictDisease
     /// <summary>
     /// Receives the items the user chose, after conversion to SendItem.
     /// </summary>
-    public delegate void SendEventHandler(List<SendItem> upDownDatas);
+    public delegate void SendEventHandler(List<SendItem> sendItems);
 }
