@@ -1,8 +1,6 @@
 using ConvenientLib.DI;
-using galtaVia.API.Services;
 using galtaVia.Features.PredictDisease;
 using galtaVia.Services;
-using galtaVia.Shared.Utils;
 using pelnodexModCommon;
 using System;
 using System.Collections.Generic;
